@@ -1,0 +1,9 @@
+namespace Evverel
+{
+    partial class mainForm
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
