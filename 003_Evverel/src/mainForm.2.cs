@@ -338,6 +338,9 @@ namespace Evverel
 
         private void mainForm_Load(object sender, EventArgs e)
         {
+            getServers();
+            TempPath();
+            cbLoginType.SelectedIndex = 0;
         }
 
         private void dgvInfMessages_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -353,7 +356,7 @@ namespace Evverel
             {
                 // A random file name keeps each opened document in its own file, so earlier
                 // browser windows are not overwritten.
-                String temporaryFilename = tempPath + System.IO.Path.GetRandomFileName() + ".xml";
+                String temporaryFilename = System.IO.Path.Combine(tempPath, System.IO.Path.GetRandomFileName() + ".xml");
 
                 System.IO.StreamWriter sw = System.IO.File.CreateText(temporaryFilename);
                 sw.Write(xmlSchema);

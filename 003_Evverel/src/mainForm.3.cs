@@ -339,6 +339,9 @@ namespace Evverel
 
         private void dgvBrokers_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A tick or clear of "Is broker enabled?" turns that database's broker on or off.
+            if (e.RowIndex >= 0 && dgvBrokers.Columns[e.ColumnIndex].Name == "Is broker enabled?")
+                Tools.UtilitySqlTools.EnableDisableBroker(dgvBrokers.Rows[e.RowIndex].Cells[0].Value.ToString(), connection, (bool)dgvBrokers.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue);
         }
 
         private void dgvBrokers_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -565,8 +565,8 @@ namespace Evverel
                 DataSet dstabs = new DataSet();
                 adaptertabs.Fill(dstabs);
                 dgvBrokers.DataSource = dstabs.Tables[0];
-                // This column is made editable in the grid. Edits only change the bound DataTable
-                // and are never written back to the server here.
+                // This column is made editable in the grid. dgvBrokers_CellContentClick writes a
+                // tick or clear back to the server.
                 dgvBrokers.Columns["Is broker enabled?"].ReadOnly = false;
             }
             catch (Exception ex)
