@@ -28,6 +28,8 @@ namespace Evverel
             // The bound items need a Name property, because cbAuthorization.Text is what goes into
             // the AUTHORIZATION clause.
             this.cbAuthorization.DisplayMember = "Name";
+            this.lbAssemblies.DataSource = Utility.assemblies(dbContext);
+            this.lbAssemblies.DisplayMember = "Name";
         }
 
         #endregion

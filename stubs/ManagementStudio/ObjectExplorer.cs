@@ -53,6 +53,11 @@ namespace Microsoft.SqlServer.Management.UI.VSIntegration.ObjectExplorer
     public interface IObjectExplorerService
     {
         void GetSelectedNodes(out int count, out INodeInformation[] nodes);
+
+        /// <summary>
+        /// Raised when the user selects another node.
+        /// </summary>
+        event EventHandler SelectionChanged;
     }
 }
 
