@@ -73,12 +73,11 @@ namespace ToolWindows
             }
         }
 
-        private void dgvBrokers_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void dgvBrokers_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A check box only commits when the cell is left; committing at once writes the
             // broker setting as soon as the box is clicked.
-            if (dgvBrokers.IsCurrentCellDirty)
-                dgvBrokers.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            dgvBrokers.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void dgvBrokers_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -110,16 +109,15 @@ namespace ToolWindows
             // 
             this.dgvBrokers.AllowUserToAddRows = false;
             this.dgvBrokers.AllowUserToDeleteRows = false;
-            this.dgvBrokers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvBrokers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvBrokers.BackgroundColor = SystemColors.Window;
             this.dgvBrokers.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvBrokers.Dock = DockStyle.Fill;
-            this.dgvBrokers.EditMode = DataGridViewEditMode.EditOnEnter;
             this.dgvBrokers.Location = new Point(0, 0);
             this.dgvBrokers.Name = "dgvBrokers";
             this.dgvBrokers.Size = new Size(839, 490);
             this.dgvBrokers.TabIndex = 0;
-            this.dgvBrokers.CurrentCellDirtyStateChanged += new EventHandler(this.dgvBrokers_CurrentCellDirtyStateChanged);
+            this.dgvBrokers.CellContentClick += new DataGridViewCellEventHandler(this.dgvBrokers_CellContentClick);
             this.dgvBrokers.CellValueChanged += new DataGridViewCellEventHandler(this.dgvBrokers_CellValueChanged);
             // 
             // Brokers

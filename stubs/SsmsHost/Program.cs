@@ -57,6 +57,7 @@ namespace SsmsHost
                 root.Text += " (" + ex.Message + ")";
             }
             root.Expand();
+            HideSelection = false;
             SelectedNode = root;
             AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, e);
         }
