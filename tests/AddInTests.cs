@@ -45,12 +45,13 @@ namespace Tests
         {
             Psql(@"drop schema if exists addin cascade; delete from master.databases where name = 'AddIn';
 select add_database('AddIn'); select add_queue('AddIn', 'dbo', 'AddInQueue');
-insert into addin.services values ('AddInService', 1, 1, 1); insert into addin.service_queue_usages values (1, 1);
-insert into addin.service_contracts values ('UsedContract', 1, 1), ('FreeContract', 2, 1);
-insert into addin.service_contract_usages values (1, 1);
-insert into addin.database_principals values ('O''Neil', 5, 'U', 'WINDOWS_USER', 'dbo');
+insert into addin.services (name, service_id, service_queue_id) values ('AddInService', 1, 1);
+insert into addin.service_queue_usages (service_id, service_queue_id) values (1, 1);
+insert into addin.service_contracts (name, service_contract_id) values ('UsedContract', 1), ('FreeContract', 2);
+insert into addin.service_contract_usages (service_id, service_contract_id) values (1, 1);
+insert into addin.database_principals (name, principal_id, type) values ('O''Neil', 5, 'U');
 insert into addin.routes (name, route_id, principal_id) values ('AddInRoute', 1, 1);
-insert into addin.assemblies values ('FirstClr', 1, 1), ('SecondClr', 1, 2);
+insert into addin.assemblies (name, assembly_id) values ('FirstClr', 1), ('SecondClr', 2);
 insert into addin.routines (specific_name, routine_catalog, routine_schema, routine_name, routine_type)
     values ('Activate', 'AddIn', 'dbo', 'Activate', 'PROCEDURE');
 delete from master.endpoints where name = 'AddInEndpoint';
