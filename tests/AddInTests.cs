@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using EnvDTE;
 using EnvDTE80;
@@ -28,22 +27,16 @@ namespace Tests
     /// </summary>
     static class Host
     {
-        static readonly string settings = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/SqlServer/settings.json"));
-        public static readonly SqlConnectionInfo Connection = new SqlConnectionInfo { ServerName = "127.0.0.1," + Setting("port"), UserName = Setting("login"), Password = Setting("password") };
+        public static readonly SqlConnectionInfo Connection = new SqlConnectionInfo { ServerName = SqlStandIn.Server, UserName = SqlStandIn.Login, Password = SqlStandIn.Password };
         public static readonly UIConnectionInfo QueryWindow = new UIConnectionInfo { ServerName = Connection.ServerName, UserName = Connection.UserName, Password = Connection.Password };
         public static readonly TabControl Tabs = new TabControl();
         public static readonly DTE Dte = new DTE { Windows = new Windows2(), MainWindow = new EnvDTE.Window { LinkedWindows = new LinkedWindows(Tabs) }, Commands = new Commands() };
         public static readonly Connect AddIn = new Connect();
         public static readonly SsmsHost.ObjectExplorer Explorer;
 
-        static string Setting(string key)
-        {
-            return Regex.Match(settings, "\"" + key + "\"\\s*:\\s*\"?([^\",}\\s]*)").Groups[1].Value;
-        }
-
         static Host()
         {
-            Psql(@"drop schema if exists addin cascade; delete from master.databases where name = 'AddIn';
+            SqlStandIn.Psql(@"drop schema if exists addin cascade; delete from master.databases where name = 'AddIn';
 select add_database('AddIn'); select add_queue('AddIn', 'dbo', 'AddInQueue');
 insert into addin.services (name, service_id, service_queue_id) values ('AddInService', 1, 1);
 insert into addin.service_queue_usages (service_id, service_queue_id) values (1, 1);
@@ -63,17 +56,6 @@ insert into master.endpoints (name, endpoint_id, principal_id, protocol_desc, ty
             ServiceCache.ScriptFactory = new ScriptFactory { CurrentlyActiveWndConnectionInfo = new ActiveWindowConnection { UIConnectionInfo = QueryWindow } };
             Array custom = new object[0];
             AddIn.OnConnection(Dte, ext_ConnectMode.ext_cm_Startup, new AddIn { ProgID = "ToolWindows.Connect" }, ref custom);
-        }
-
-        static void Psql(string sql)
-        {
-            string conninfo = Regex.Replace(Setting("postgres"), @"(^|;)(\w+)=", m => " " + (m.Groups[2].Value == "Username" ? "user" : m.Groups[2].Value == "Database" ? "dbname" : m.Groups[2].Value.ToLower()) + "=");
-            var psql = Process.Start(new ProcessStartInfo("psql", "\"" + conninfo + "\" -q -v ON_ERROR_STOP=1") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            psql.StandardInput.Write(sql);
-            psql.StandardInput.Close();
-            psql.StandardOutput.ReadToEnd();
-            psql.WaitForExit();
-            Assert.Equal(0, psql.ExitCode);
         }
 
         /// <summary>
