@@ -160,6 +160,14 @@ insert into master.endpoints (name, endpoint_id, principal_id, protocol_desc, ty
             Assert.StartsWith("Error", File.ReadAllText(Host.LogFile).Substring((int)before));
         }
 
+        [Fact]
+        public void EventGroups_AreNamesTheServerKnows()
+        {
+            Assert.Equal(new[] { "", "DDL_EVENTS" }, Utility.event_group().Take(2));
+            Assert.Contains("DDL_STATISTICS_EVENTS", Utility.event_group());
+            Assert.Contains("DDL_CERTIFICATE_EVENTS", Utility.event_group());
+        }
+
         static void WriteMessage()
         {
             LoggerWriter.Current.Write("written");

@@ -60,6 +60,21 @@ namespace Tests
             F<Button>(form, "btnOK").PerformClick();
         }
 
+        /// <summary>
+        /// Ticks Windows, a certificate and "Windows first", then clears Windows, with a listener
+        /// address typed; returns the script.
+        /// </summary>
+        static string WindowsFirstThenCertificateOnly(Form f)
+        {
+            F<CheckBox>(f, "cbAll").Checked = false;
+            F<TextBox>(f, "tbIP").Text = "10.0.0.5";
+            F<CheckBox>(f, "cbWindows").Checked = true;
+            F<CheckBox>(f, "chUseCertificate").Checked = true;
+            F<CheckBox>(f, "chFirst").Checked = true;
+            F<CheckBox>(f, "cbWindows").Checked = false;
+            return Script(f);
+        }
+
         [Fact]
         public void CreateQueue_RetentionEndsTheListUnlessActivationFollows()
         {
@@ -97,7 +112,7 @@ namespace Tests
         public void CreateEndpoint_OneCommaBetweenClauses()
         {
             Host.Select("AddIn");
-            string bare = null, windows = null;
+            string bare = null, windows = null, certificate = null;
             Run("create_endpoint", f =>
             {
                 Assert.True(F<ComboBox>(f, "cbAuthorization").Items.Count >= 2);
@@ -105,18 +120,21 @@ namespace Tests
                 bare = Script(f);
                 F<CheckBox>(f, "cbWindows").Checked = true;
                 windows = Script(f);
+                certificate = WindowsFirstThenCertificateOnly(f);
                 Ok(f);
             });
             Assert.StartsWith("CREATE ENDPOINT [e]]p]", bare);
             Assert.Contains("(\n   ENCRYPTION = DISABLED\n  ,MESSAGE_FORWARDING = DISABLED\n)", bare);
             Assert.Contains("(\n   AUTHENTICATION = WINDOWS  NTLM\n  ,ENCRYPTION = DISABLED\n", windows);
+            Assert.Contains("  ,LISTENER_IP = (10.0.0.5)\n", certificate);
+            Assert.Contains("   AUTHENTICATION = CERTIFICATE []\n", certificate);
         }
 
         [Fact]
         public void AlterEndpoint_NamesThePickedEndpointAndItsForwarding()
         {
             Host.Select("AddIn");
-            string script = null, endpoint = null;
+            string script = null, endpoint = null, certificate = null;
             Run("alter_endpoint", f =>
             {
                 ComboBox endpoints = F<ComboBox>(f, "cbEndpoints");
@@ -125,8 +143,11 @@ namespace Tests
                 F<CheckBox>(f, "chForwarding").Checked = true;
                 F<TextBox>(f, "tbForwardSize").Text = "15";
                 script = Script(f);
+                certificate = WindowsFirstThenCertificateOnly(f);
                 Ok(f);
             });
+            Assert.Contains("  ,LISTENER_IP = (10.0.0.5)\n", certificate);
+            Assert.Contains("   AUTHENTICATION = CERTIFICATE []\n", certificate);
             Assert.Equal("AddInEndpoint", endpoint);
             Assert.StartsWith("ALTER ENDPOINT [AddInEndpoint]", script);
             Assert.Contains("  ,MESSAGE_FORWARDING = ENABLED, MESSAGE_FORWARDING_SIZE = 15\n)", script);
@@ -139,6 +160,10 @@ namespace Tests
             string script = null;
             Run("alter_service", f =>
             {
+                F<ComboBox>(f, "cbService").SelectedIndex = 1;
+                F<ListBox>(f, "lbContractsToDrop").SelectedIndex = 0;
+                F<Button>(f, "btnRemoveInitiator").PerformClick();
+                F<ComboBox>(f, "cbService").SelectedIndex = 0;
                 F<ComboBox>(f, "cbService").SelectedIndex = 1;
                 F<ListBox>(f, "lbContractsToAdd").SelectedIndex = 0;
                 F<Button>(f, "btnAdd").PerformClick();
@@ -154,7 +179,7 @@ namespace Tests
         public void CreateCertificate_FromAnAssemblyOfTheDatabase()
         {
             Host.Select("AddIn");
-            string script = null;
+            string script = null, file = null;
             Run("create_certificate", f =>
             {
                 ListBox assemblies = F<ListBox>(f, "lbAssemblies");
@@ -164,9 +189,17 @@ namespace Tests
                 F<TextBox>(f, "tbBackup").Text = "c:\\o'neil.cer";
                 F<TextBox>(f, "tbName").Text = "c]1";
                 script = Script(f);
+                F<RadioButton>(f, "rbFromFile").Checked = true;
+                F<TextBox>(f, "tbFileName").Text = "c.cer";
+                F<CheckBox>(f, "cbprivateKey").Checked = true;
+                F<TextBox>(f, "tbPrivatekeyFile").Text = "c.pvk";
+                F<TextBox>(f, "tbDecryptPrivateKey").Text = "pw";
+                file = Script(f);
                 Ok(f);
             });
+            Assert.StartsWith("USE [AddIn];\n", script);
             Assert.Contains("CREATE CERTIFICATE [c]]1]\nFROM ASSEMBLY [SecondClr]\n", script);
+            Assert.Contains("FROM FILE = 'c.cer'  WITH PRIVATE KEY (FILE = 'c.pvk' , DECRYPTION BY PASSWORD = 'pw' )\n", file);
             Assert.Contains("BACKUP CERTIFICATE [c]]1] TO FILE = 'c:\\o''neil.cer';", script);
         }
 
@@ -184,6 +217,8 @@ namespace Tests
                 script = Script(f);
                 Ok(f);
             });
+            Assert.StartsWith("USE [AddIn];\n", script);
+            Assert.Contains("   USE MASTER;\n   EXEC (@certificate)\n\n   CREATE LOGIN [sign]]er]", script);
             Assert.Contains("ADD SIGNATURE TO OBJECT::[AddIn].[dbo].[Activate]\n", script);
             Assert.Contains("GRANT EXECUTE TO [sign]]er];", script);
         }

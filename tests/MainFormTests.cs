@@ -138,8 +138,17 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         public void Job1_LoginRemembersServerAndItsLogin()
         {
             Assert.Null(Login());
+            Assert.Null(Login());
             Assert.Equal(ConnectionState.Open, form.Connection.State);
             Assert.True(Get<TabControl>("tcMain").Visible);
+            // A server remembered after this one keeps its own login.
+            var config = new System.Xml.XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            if (config.SelectSingleNode("//oneServer[@name='later']") == null)
+            {
+                config.SelectSingleNode("//myServers").InnerXml += "<oneServer name='later' login='bob' authentication='Windows authentication' />";
+                config.Save(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            }
             using (var next = new mainForm())
             {
                 next.Show();

@@ -1395,7 +1395,7 @@ namespace Tools
         {
             List<string> result = new List<string>();
             result.Add("");
-            result.Add("DLL_EVENTS");
+            result.Add("DDL_EVENTS");
             result.Add("DDL_SERVER_LEVEL_EVENTS");
             result.Add("DDL_LINKED_SERVER_EVENTS");
             result.Add("DDL_LINKED_SERVER_LOGIN_EVENTS");
@@ -1417,7 +1417,7 @@ namespace Tools
             result.Add("DDL_TABLE_EVENTS");
             result.Add("DDL_VIEW_EVENTS");
             result.Add("DDL_INDEX_EVENTS");
-            result.Add("DDL_STATISITICS_EVENTS");
+            result.Add("DDL_STATISTICS_EVENTS");
             result.Add("DDL_SYNONYM_EVENTS");
             result.Add("DDL_FUNCTION_EVENTS");
             result.Add("DDL_PROCEDURE_EVENTS");
@@ -1426,7 +1426,7 @@ namespace Tools
             result.Add("DDL_ASSEMBLY_EVENTS");
             result.Add("DDL_TYPE_EVENTS");
             result.Add("DDL_DATABASE_SECURITY_EVENTS");
-            result.Add("DDL_CERIFICATE_EVENTS");
+            result.Add("DDL_CERTIFICATE_EVENTS");
             result.Add("DDL_USER_EVENTS");
             result.Add("DDL_ROLE_EVENTS");
             result.Add("DDL_APPLICATION_ROLE_EVENTS");

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Configuration;
+using System.Runtime.CompilerServices;
 
 namespace Logger
 {
@@ -19,6 +20,9 @@ namespace Logger
             get { return currentInstance; }
         }
 
+        // Synchronized: the file is opened for one writer at a time, so threads logging at once
+        // take turns.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void fileWrite(string log, string type, string message)
         {
             FileStream fileStream = null;
@@ -30,12 +34,13 @@ namespace Logger
             {
                 fileStream = File.Create(log);
             }
-            TextWriter textWriter = new StreamWriter(fileStream);
-
-            // The timestamp uses the current culture's format, so lines written on differently
-            // configured machines can differ.
-            textWriter.WriteLine(type + " | " + System.DateTime.Now.ToString() + " | " + message);
-            textWriter.Close();
+            // Disposing closes the file even when the write fails.
+            using (TextWriter textWriter = new StreamWriter(fileStream))
+            {
+                // The timestamp uses the current culture's format, so lines written on
+                // differently configured machines can differ.
+                textWriter.WriteLine(type + " | " + System.DateTime.Now.ToString() + " | " + message);
+            }
         }
 
         private static string datedFileName(string logFile)

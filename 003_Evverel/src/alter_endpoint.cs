@@ -78,7 +78,7 @@ namespace Evverel
             sb.AppendLine("(");
             sb.AppendLine("   LISTENER_PORT = " + tbPort.Text);
             if (!cbAll.Checked)
-                sb.AppendLine("  ,LISTENER_IP = " + tbIP.Text);
+                sb.AppendLine("  ,LISTENER_IP = (" + tbIP.Text + ")");
             else
                 sb.AppendLine("  ,LISTENER_IP = ALL");
             sb.AppendLine(")");
@@ -90,7 +90,8 @@ namespace Evverel
             // choose between a leading comma and plain indentation.
             bool iscomma = true;
             // This branch wins over the Windows and certificate boxes and puts WINDOWS before
-            // CERTIFICATE. The checkbox is only enabled while both boxes are checked.
+            // CERTIFICATE. The checkbox is only enabled, and stays checked, while both boxes are
+            // checked.
             if (chFirst.Checked) {
                 sb.Append("   AUTHENTICATION = ");
                 sb.Append("      WINDOWS " + Auth());
@@ -316,6 +317,7 @@ namespace Evverel
             }
             else {
                 DisableWindowsAuth();
+                chFirst.Checked = false;
                 chFirst.Enabled = false;
             }
             Write();
@@ -355,6 +357,7 @@ namespace Evverel
             }
             else {
                 DisableCertificate();
+                chFirst.Checked = false;
                 chFirst.Enabled = false;
             }
             Write();

@@ -374,6 +374,9 @@ namespace Evverel
 
         private void cbService_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Picks made for the previous service do not carry over.
+            toAdd.Clear();
+            toDrop.Clear();
             if (cbService.SelectedIndex > 0)
             {
                 // The queue name shown here is copied verbatim into the ON QUEUE line of the

@@ -387,8 +387,8 @@ namespace Evverel
         {
             StringBuilder commandText = new StringBuilder();
 
-            // A login can only be created from a certificate that lives in master.
-            commandText.AppendLine("USE MASTER;");
+            // The certificate is made in the procedure's database, where the signature needs it.
+            commandText.AppendLine("USE [" + QuoteName(dbContext.Database) + "];");
 
             commandText.AppendLine("BEGIN TRY");
             commandText.AppendLine("   BEGIN TRANSACTION");
@@ -405,6 +405,14 @@ namespace Evverel
             // then uses just the public key.
             commandText.AppendLine("   ALTER CERTIFICATE [" + QuoteName(tbName.Text) + "]");
             commandText.AppendLine("      REMOVE PRIVATE KEY;");
+            commandText.AppendLine("");
+            // A login can only be created from a certificate that lives in master, so the public
+            // key is copied there.
+            commandText.AppendLine("   DECLARE @certificate nvarchar(max)");
+            commandText.AppendLine("   SET @certificate = 'CREATE CERTIFICATE [" + QuoteString(QuoteName(tbName.Text)) + "] FROM BINARY = '");
+            commandText.AppendLine("      + CONVERT(nvarchar(max), CERTENCODED(CERT_ID('" + QuoteString(tbName.Text) + "')), 1)");
+            commandText.AppendLine("   USE MASTER;");
+            commandText.AppendLine("   EXEC (@certificate)");
             commandText.AppendLine("");
             commandText.AppendLine("   CREATE LOGIN [" + QuoteName(tbLogin.Text) + "]");
             commandText.AppendLine("      FROM CERTIFICATE [" + QuoteName(tbName.Text) + "];");

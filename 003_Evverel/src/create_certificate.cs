@@ -44,9 +44,10 @@ namespace Evverel
         {
             StringBuilder sb = new StringBuilder();
 
-            // Switches to master first, so the script runs there whatever database the session
-            // started in.
-            sb.AppendLine("USE master;");
+            // Switches first to the form's database, where its owners and assemblies are listed, or
+            // to master when no database is selected, so the script runs there whatever database
+            // the session started in.
+            sb.AppendLine("USE [" + EscapeIdentifier(string.IsNullOrEmpty(this.dbContext.Database) ? "master" : this.dbContext.Database) + "];");
             sb.AppendLine();
             sb.AppendLine("CREATE CERTIFICATE [" + EscapeIdentifier(this.tbName.Text) + "]");
 
@@ -85,7 +86,7 @@ namespace Evverel
 
                     if (this.cbprivateKey.Checked)
                     {
-                        data += " WITH PRIVATE KEY FILE = '" + EscapeLiteral(this.tbPrivatekeyFile.Text) + "' ";
+                        data += " WITH PRIVATE KEY (FILE = '" + EscapeLiteral(this.tbPrivatekeyFile.Text) + "' ";
 
                         // The password options are written only when the private key is checked
                         // and the box is non-empty. Each starts with a comma to continue the
@@ -99,6 +100,8 @@ namespace Evverel
                         {
                             data += ", ENCRYPTION BY PASSWORD = '" + EscapeLiteral(this.tbEncryprPrivateKey.Text) + "' ";
                         }
+
+                        data += ")";
                     }
 
                     sb.AppendLine(data);

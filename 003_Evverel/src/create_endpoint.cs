@@ -92,9 +92,10 @@ namespace Evverel
             // The port text is copied into the script exactly as typed.
             sb.AppendLine("   LISTENER_PORT = " + tbPort.Text);
 
-            // With "All?" unchecked, the address text is copied into the script as typed.
+            // With "All?" unchecked, the address text is copied into the script as typed, inside
+            // the parentheses that LISTENER_IP takes.
             if (!cbAll.Checked)
-                sb.AppendLine("  ,LISTENER_IP = " + tbIP.Text);
+                sb.AppendLine("  ,LISTENER_IP = (" + tbIP.Text + ")");
             else
                 sb.AppendLine("  ,LISTENER_IP = ALL");
 
@@ -377,6 +378,7 @@ namespace Evverel
             else
             {
                 DisableWindowsAuth();
+                chFirst.Checked = false;
                 chFirst.Enabled = false;
             }
             Write();
@@ -418,6 +420,7 @@ namespace Evverel
             else
             {
                 DisableCertificate();
+                chFirst.Checked = false;
                 chFirst.Enabled = false;
             }
 

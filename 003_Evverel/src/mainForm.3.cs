@@ -249,9 +249,9 @@ namespace Evverel
                 {
                     foreach (System.Xml.XmlNode node in nodeList[0].ChildNodes)
                     {
-                        // needRead is never reset once a node matches. Only attributes that come
-                        // after the matching attribute are picked up, and any later node's login
-                        // or authentication overwrites earlier values.
+                        // Only attributes that come after the matching attribute are picked up,
+                        // and the loop stops at the matching node, so later nodes keep their
+                        // login and authentication to themselves.
                         foreach (System.Xml.XmlAttribute attribute in node.Attributes)
                         {
                             if (attribute.Value == cbServer.Text)
@@ -272,6 +272,9 @@ namespace Evverel
                                 }
                             }
                         }
+
+                        if (needRead)
+                            break;
                     }
                 }
             }
@@ -561,8 +564,8 @@ namespace Evverel
         {
             // The cursor shows the drag direction while the splitter moves and is reset to the
             // default once the move ends.
-            if (splitContainer1.Orientation == Orientation.Vertical) Cursor.Current = Cursors.NoMoveVert;
-            else Cursor.Current = Cursors.NoMoveHoriz;
+            if (splitContainer1.Orientation == Orientation.Vertical) Cursor.Current = Cursors.NoMoveHoriz;
+            else Cursor.Current = Cursors.NoMoveVert;
         }
 
         private void eventNotificationToolStripMenuItem_Click(object sender, EventArgs e)

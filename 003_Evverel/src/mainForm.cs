@@ -331,9 +331,8 @@ namespace Evverel
             bool key_found = false;
 
             // The file must have a connectionStrings element, otherwise docNodeList[0] is null and
-            // this throws. Once key_found is set it stays true for every later "add" element. Each
-            // connectionString attribute that follows the "SQLServer" entry is therefore
-            // rewritten, along with that entry's own.
+            // this throws. The loop stops after the "SQLServer" entry, so only that entry's
+            // connectionString is rewritten.
             foreach (XmlNode node in docNodeList[0].ChildNodes)
             {
                 if (node.Name == "add")
@@ -360,6 +359,9 @@ namespace Evverel
                         }
                     }
                 }
+
+                if (key_found)
+                    break;
             }
 
             doc.Save(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
@@ -387,7 +389,7 @@ namespace Evverel
                             // only on "name". login and authentication are rewritten only when
                             // they are visited after the matching attribute. The write-back relies
                             // on "name" coming first, which the nodes created below keep.
-                            if (attribute.Value == cbServer.Text)
+                            if (server_found || attribute.Value == cbServer.Text)
                             {
                                 server_found = true;
 
@@ -477,6 +479,9 @@ namespace Evverel
                 connectionString = string.Format(connection_string_sql, cbServer.Text, tbUser.Text, tbPassword.Text);
             }
 
+            // A connection opened by an earlier login is closed first; an open connection's
+            // string cannot be changed.
+            connection.Close();
             connection.ConnectionString = connectionString;
             // RegisterServers runs only after Open succeeds, so a server that fails to connect is
             // never written to the configuration file.
@@ -509,8 +514,7 @@ namespace Evverel
 				try
 				{
 					// OpenConnection must succeed before the login panel is collapsed. Any
-					// failure, including a second Open on a connection that is already open, goes
-					// to the catch below and leaves the login panel visible.
+					// failure goes to the catch below and leaves the login panel visible.
 					OpenConnection();
 					scMain.Panel1Collapsed = true;
                     tcMain.Visible = true;

@@ -105,6 +105,14 @@ LEFT JOIN sys.database_principals dp on s.principal_id = dp.principal_id");
                     // this name. Renaming it in the query breaks both places.
                     dgvInfServices.Columns["service_id"].Visible = false;
 
+                    // A database with no services raises no service RowEnter, so without this the
+                    // queue and contract grids would keep the previous database's rows.
+                    if (dgvInfServices.Rows.Count == 0)
+                    {
+                        InfrastructureQueues(0);
+                        InfrastructureContracts(0);
+                    }
+
                     conn.Close();
                 }
             }
