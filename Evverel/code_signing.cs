@@ -47,7 +47,7 @@ namespace Evverel
         {
             InitializeComponent();
 
-            cbProcedure.DataSource = Utility.proceudres(dbContext);
+            cbProcedure.DataSource = Utility.procedures(dbContext);
             cbProcedure.DisplayMember = "Name";
 
             cbPermissions.DataSource = Utility.permissions(dbContext);

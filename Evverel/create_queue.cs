@@ -18,7 +18,7 @@ namespace Evverel
             cbExecuteAs.DataSource = Tools.Utility.execute_as(dbContext);
             cbExecuteAs.DisplayMember = "Name";
 
-            cbProcedureName.DataSource = Tools.Utility.proceudres(dbContext);
+            cbProcedureName.DataSource = Tools.Utility.procedures(dbContext);
             cbProcedureName.DisplayMember = "Name";
 
             cbFileGroup.DataSource = Tools.Utility.filegroups(dbContext);

@@ -11,9 +11,9 @@ namespace Logger
     {
         private static LoggerWriter currentInstance = new LoggerWriter();
         private static string logFileKey = "logFile";
-        private static string logFileMode = "logMode";
-        private static string logFileAll = "0";
-        private static string logFileErrors = "1";
+        private static string logModeKey = "logMode";
+        private static string logModeAll = "0";
+        private static string logModeErrors = "1";
 
         public static LoggerWriter Current
         {            
@@ -63,15 +63,15 @@ namespace Logger
             {
                 // An absent or empty "logMode" setting counts as errors-only, so plain messages
                 // are dropped by default.
-                string logMode = logFileErrors; // Only for errors
-                if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings[logFileMode]))
+                string logMode = logModeErrors; // Only for errors
+                if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings[logModeKey]))
                 {
-                    logMode = ConfigurationManager.AppSettings[logFileMode];
+                    logMode = ConfigurationManager.AppSettings[logModeKey];
                 }
 
                 // Any mode value other than "1", including unknown values, logs messages; only "1"
                 // or an absent setting suppresses them.
-                if (logMode == logFileErrors)
+                if (logMode == logModeErrors)
                 {
                     return; // Only for errors  
                 }

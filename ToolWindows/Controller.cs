@@ -13,21 +13,21 @@ namespace ToolWindows
   {
     public const string brokersWindowCaption = "Brokers";
     public const string infrastructureWindowCaption = "Service Broker infrastructure";
-    public const string allTherestWindowCaption = "All the rest...";
+    public const string allTheRestWindowCaption = "All the rest...";
 
-    Window toolBrokersWindow = null;
+    Window brokersWindow = null;
     public Window BrokersWindow
     {
       get {
-        return toolBrokersWindow;
+        return brokersWindow;
       }
     }
-    Window infrastructureBrokersWindow = null;
+    Window infrastructureWindow = null;
     public Window InfrastructureWindow
     {
       get
       {
-        return infrastructureBrokersWindow;
+        return infrastructureWindow;
       }
     }
 
@@ -41,7 +41,7 @@ namespace ToolWindows
       }
     }
 
-    // Singelton 
+    // Singleton 
     static Controller currentInstance = new Controller();
     public static Controller Current { get
       {
@@ -87,22 +87,22 @@ namespace ToolWindows
     {
       // Creation happens only while the field is null, so repeated calls reuse the first window
       // and never stack a duplicate panel.
-      if (toolBrokersWindow == null)
+      if (brokersWindow == null)
       {
         Assembly asm = Assembly.Load("ToolWindows");
         // A fresh GUID is made on every creation; it is only used once, because the null check
         // stops a second call.
-        Guid asmGuid = Guid.NewGuid();
-        toolBrokersWindow = CreateToolWindow(
-          "ToolWindows.Brokers", asm.Location, asmGuid, application,
+        Guid windowGuid = Guid.NewGuid();
+        brokersWindow = CreateToolWindow(
+          "ToolWindows.Brokers", asm.Location, windowGuid, application,
           addinInstance, brokersWindowCaption);
         // Heights grow per panel: 400 for brokers, 800 for infrastructure, 1200 for the rest.
-        toolBrokersWindow.Height = 400;
+        brokersWindow.Height = 400;
         // The window is docked before it is linked, so it can join the main window's linked group.
-        toolBrokersWindow.IsFloating = false;
+        brokersWindow.IsFloating = false;
         // MainWindow of tool box are vertical windows
-          toolBrokersWindow.SetTabPicture(ToolsResource.Windows.GetHbitmap());
-        application.MainWindow.LinkedWindows.Add(toolBrokersWindow);
+          brokersWindow.SetTabPicture(ToolsResource.Windows.GetHbitmap());
+        application.MainWindow.LinkedWindows.Add(brokersWindow);
         // The window is looked up again by its caption after linking, so the caption constant must
         // match the one passed to CreateToolWindow.
         application.MainWindow.LinkedWindows.Item(brokersWindowCaption).AutoHides = true;
@@ -112,20 +112,20 @@ namespace ToolWindows
 
     public void CreateInfrastructureWindow(DTE application, AddIn addinInstance)
     {
-      if (infrastructureBrokersWindow == null)
+      if (infrastructureWindow == null)
       {
         Assembly asm = Assembly.Load("ToolWindows");
-        Guid asmGuid = Guid.NewGuid();
-        infrastructureBrokersWindow = CreateToolWindow(
-          "ToolWindows.Infrastructure", asm.Location, asmGuid, application,
+        Guid windowGuid = Guid.NewGuid();
+        infrastructureWindow = CreateToolWindow(
+          "ToolWindows.Infrastructure", asm.Location, windowGuid, application,
             addinInstance, infrastructureWindowCaption);
 
            
-        infrastructureBrokersWindow.Height = 800;
-        infrastructureBrokersWindow.IsFloating = false;
+        infrastructureWindow.Height = 800;
+        infrastructureWindow.IsFloating = false;
         // MainWindow of tool box are vertical windows
-        infrastructureBrokersWindow.SetTabPicture(ToolsResource.Relationships.GetHbitmap());
-        application.MainWindow.LinkedWindows.Add(infrastructureBrokersWindow);
+        infrastructureWindow.SetTabPicture(ToolsResource.Relationships.GetHbitmap());
+        application.MainWindow.LinkedWindows.Add(infrastructureWindow);
         application.MainWindow.LinkedWindows.Item(infrastructureWindowCaption).AutoHides = true;
       }
     }
@@ -135,18 +135,18 @@ namespace ToolWindows
       if (allTheRestWindow == null)
       {
         Assembly asm = Assembly.Load("ToolWindows");
-        Guid asmGuid = Guid.NewGuid();
+        Guid windowGuid = Guid.NewGuid();
         allTheRestWindow = CreateToolWindow(
-          "ToolWindows.AllTheRest", asm.Location, asmGuid, application,
-            addinInstance, allTherestWindowCaption);
+          "ToolWindows.AllTheRest", asm.Location, windowGuid, application,
+            addinInstance, allTheRestWindowCaption);
 
 
         allTheRestWindow.Height = 1200;
         allTheRestWindow.IsFloating = false;
         // MainWindow of tool box are vertical windows
-        allTheRestWindow.SetTabPicture(ToolsResource.SychronizeList.GetHbitmap());
+        allTheRestWindow.SetTabPicture(ToolsResource.SynchronizeList.GetHbitmap());
         application.MainWindow.LinkedWindows.Add(allTheRestWindow);
-        application.MainWindow.LinkedWindows.Item(allTherestWindowCaption).AutoHides = true;
+        application.MainWindow.LinkedWindows.Item(allTheRestWindowCaption).AutoHides = true;
       }
     }
   }

@@ -279,9 +279,7 @@ LEFT JOIN sys.database_principals dp on sq.execute_as_principal_id = dp.principa
 
         private void dgvInfContracts_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            object sc_id = this.dgvInfContracts.Rows[e.RowIndex].Cells["service_contract_id"].Value;
-
-            InfrastructureMessageTypes(sc_id);
+            InfrastructureMessageTypes(this.dgvInfContracts.Rows[e.RowIndex].Cells["service_contract_id"].Value);
         }
 
         /// <summary>

@@ -73,9 +73,9 @@ namespace ToolWindows {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap SychronizeList {
+        internal static System.Drawing.Bitmap SynchronizeList {
             get {
-                object obj = ResourceManager.GetObject("SychronizeList", resourceCulture);
+                object obj = ResourceManager.GetObject("SynchronizeList", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -17,9 +17,7 @@ namespace Tools
 		{
 			var dbContext = new DbContext();
 
-			var splits = context.Split('/');
-
-			foreach (string part in splits)
+			foreach (string part in context.Split('/'))
 			{
 				if (part.ToLower().StartsWith("server"))
 				{

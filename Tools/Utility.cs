@@ -141,7 +141,7 @@ namespace Tools
             }
             return null;
         }
-        public static DataTable proceudres(DbContext dbContext)
+        public static DataTable procedures(DbContext dbContext)
         {
             try
             {
@@ -470,10 +470,7 @@ namespace Tools
                     // The service name is sent as a parameter, so it is matched as a value and
                     // never becomes part of the SQL text.
                     sbSql.AppendLine(@"where s.name = @name");
-                    // The command created here is replaced by the next line; only the second
-                    // instance is used.
                     SqlCommand cmd = new SqlCommand();
-                    cmd = new SqlCommand();
                     cmd.CommandText = sbSql.ToString();
                     cmd.CommandTimeout = 0;
                     cmd.CommandType = CommandType.Text;
@@ -1354,26 +1351,25 @@ namespace Tools
                     sbSql.AppendLine(@"where name = @name");
 
                     SqlCommand cmd = new SqlCommand();
-                    cmd = new SqlCommand();
                     cmd.CommandText = sbSql.ToString();
                     cmd.CommandTimeout = 0;
                     cmd.CommandType = CommandType.Text;
                     cmd.Connection = conn;
                     cmd.Parameters.AddWithValue("@name", name);
                     conn.Open();
-                    var readers = cmd.ExecuteReader();
+                    var reader = cmd.ExecuteReader();
                     // Starts empty so a missing row or a null validation value both compare
                     // unequal to "X".
                     string result = "";
-                    if (readers.HasRows)
+                    if (reader.HasRows)
                     {
                         // Only the first row is read; message type names are unique within a
                         // database.
-                        readers.Read();
-                        if (!readers.IsDBNull(0))
-                            result = readers.GetString(0);
+                        reader.Read();
+                        if (!reader.IsDBNull(0))
+                            result = reader.GetString(0);
                     }
-                    readers.Close();
+                    reader.Close();
                     conn.Close();
                     // The value is trimmed because validation is a fixed-width char column and
                     // comes back padded. For example, "X " becomes "X".
