@@ -88,7 +88,7 @@ namespace Evverel
 
             // Records whether an AUTHENTICATION line was written. The clauses after it use this to
             // choose between a leading comma and plain indentation.
-            bool iscomma = true;
+            bool hasAuthentication = true;
             // This branch wins over the Windows and certificate boxes and puts WINDOWS before
             // CERTIFICATE. The checkbox is only enabled, and stays checked, while both boxes are
             // checked.
@@ -115,16 +115,16 @@ namespace Evverel
                         sb.AppendLine("   AUTHENTICATION = CERTIFICATE [" + cbCertificate.Text + "]");
                     }
                     else
-                        iscomma = false;
+                        hasAuthentication = false;
                 }
             }
 
             // Both branches set this to true, because an ENCRYPTION clause is always written,
             // either with a mode or as DISABLED.
-            bool en = false;
+            bool hasEncryption = false;
             if (chEncrypt.Checked) {
-                en = true;
-                if (iscomma) {
+                hasEncryption = true;
+                if (hasAuthentication) {
                     sb.Append("  ,");
                 }
                 else
@@ -149,8 +149,8 @@ namespace Evverel
                 sb.AppendLine();
             }
             else {
-                en = true;
-                if (iscomma) {
+                hasEncryption = true;
+                if (hasAuthentication) {
                     sb.Append("  ,");
                 }
                 else
@@ -159,8 +159,8 @@ namespace Evverel
             }
 
             if (chForwarding.Checked) {
-                // Since en is always true here, forwarding always leads with a comma.
-                if (iscomma || en)
+                // Since hasEncryption is always true here, forwarding always leads with a comma.
+                if (hasAuthentication || hasEncryption)
                     sb.Append("  ,");
                 else
                     sb.Append("   ");
@@ -169,7 +169,7 @@ namespace Evverel
                 sb.AppendLine();
             }
             else {
-                if (iscomma || en)
+                if (hasAuthentication || hasEncryption)
                     sb.AppendLine("  ,MESSAGE_FORWARDING = DISABLED");
                 else
                     sb.AppendLine("   MESSAGE_FORWARDING = DISABLED");
@@ -184,7 +184,7 @@ namespace Evverel
         /// Turns the IP box off. It is called when "All IP?" is checked, because LISTENER_IP = ALL
         /// ignores the typed address.
         /// </summary>
-        private void EnableListenerIP()
+        private void DisableIPBox()
         {
             tbIP.Enabled = false;
         }
@@ -192,7 +192,7 @@ namespace Evverel
         /// <summary>
         /// Turns the IP box on so a specific listener address can be typed.
         /// </summary>
-        private void DisableListenerIP()
+        private void EnableIPBox()
         {
             tbIP.Enabled = true;
         }
@@ -292,9 +292,9 @@ namespace Evverel
         private void cbAll_CheckedChanged(object sender, EventArgs e)
         {
             if (cbAll.Checked)
-                EnableListenerIP();
+                DisableIPBox();
             else
-                DisableListenerIP();
+                EnableIPBox();
 
             Write();
         }

@@ -25,7 +25,7 @@ namespace Evverel
         private Button btnAdd;
         private FlowLayoutPanel flowLayoutPanel4;
         private ListBox lbContractsToDrop;
-        private Button btnRemoveInitiator;
+        private Button btnDrop;
         private Label lblOnQueue;
         private Label lbQueue;
         private ComboBox cbService;
@@ -58,7 +58,7 @@ namespace Evverel
             this.btnAdd = new Button();
             this.flowLayoutPanel4 = new FlowLayoutPanel();
             this.lbContractsToDrop = new ListBox();
-            this.btnRemoveInitiator = new Button();
+            this.btnDrop = new Button();
             this.lblOnQueue = new Label();
             this.lbQueue = new Label();
             this.cbService = new ComboBox();
@@ -210,7 +210,7 @@ namespace Evverel
             // flowLayoutPanel4
             // 
             this.flowLayoutPanel4.Controls.Add(this.lbContractsToDrop);
-            this.flowLayoutPanel4.Controls.Add(this.btnRemoveInitiator);
+            this.flowLayoutPanel4.Controls.Add(this.btnDrop);
             this.flowLayoutPanel4.Location = new Point(125, 217);
             this.flowLayoutPanel4.Name = "flowLayoutPanel4";
             this.flowLayoutPanel4.Size = new Size(357, 146);
@@ -224,15 +224,15 @@ namespace Evverel
             this.lbContractsToDrop.Size = new Size(350, 95);
             this.lbContractsToDrop.TabIndex = 1;
             // 
-            // btnRemoveInitiator
+            // btnDrop
             // 
-            this.btnRemoveInitiator.Location = new Point(3, 104);
-            this.btnRemoveInitiator.Name = "btnRemoveInitiator";
-            this.btnRemoveInitiator.Size = new Size(46, 23);
-            this.btnRemoveInitiator.TabIndex = 2;
-            this.btnRemoveInitiator.Text = "Drop";
-            this.btnRemoveInitiator.UseVisualStyleBackColor = true;
-            this.btnRemoveInitiator.Click += new EventHandler(this.btnRemoveInitiator_Click);
+            this.btnDrop.Location = new Point(3, 104);
+            this.btnDrop.Name = "btnDrop";
+            this.btnDrop.Size = new Size(46, 23);
+            this.btnDrop.TabIndex = 2;
+            this.btnDrop.Text = "Drop";
+            this.btnDrop.UseVisualStyleBackColor = true;
+            this.btnDrop.Click += new EventHandler(this.btnDrop_Click);
             // 
             // lblOnQueue
             // 
@@ -411,7 +411,7 @@ namespace Evverel
             Write();
         }
 
-        private void btnRemoveInitiator_Click(object sender, EventArgs e)
+        private void btnDrop_Click(object sender, EventArgs e)
         {
             toDrop.Add(lbContractsToDrop.Text);
             Write();

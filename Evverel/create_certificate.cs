@@ -59,9 +59,9 @@ namespace Evverel
                 sb.AppendLine("AUTHORIZATION [" + EscapeIdentifier(this.cbAuthorization.Text) + "]");
             }
 
-            // rbFromExisiting and rbNewKey share groupBox1, so exactly one of them is checked. The
+            // rbFromExisting and rbNewKey share groupBox1, so exactly one of them is checked. The
             // else branch is the new-key case.
-            if (this.rbFromExisiting.Checked)
+            if (this.rbFromExisting.Checked)
             {
                 if (this.rbAssembly.Checked)
                 {
@@ -96,9 +96,9 @@ namespace Evverel
                             data += ", DECRYPTION BY PASSWORD = '" + EscapeLiteral(this.tbDecryptPrivateKey.Text) + "' ";
                         }
 
-                        if (this.tbEncryprPrivateKey.Text != string.Empty)
+                        if (this.tbEncryptPrivateKey.Text != string.Empty)
                         {
-                            data += ", ENCRYPTION BY PASSWORD = '" + EscapeLiteral(this.tbEncryprPrivateKey.Text) + "' ";
+                            data += ", ENCRYPTION BY PASSWORD = '" + EscapeLiteral(this.tbEncryptPrivateKey.Text) + "' ";
                         }
 
                         data += ")";
@@ -217,13 +217,13 @@ namespace Evverel
 
         private void EnableFromAssembly()
         {
-            this.lblAssembies.Enabled = true;
+            this.lblAssemblies.Enabled = true;
             this.lbAssemblies.Enabled = true;
         }
 
         private void DisableFromAssembly()
         {
-            this.lblAssembies.Enabled = false;
+            this.lblAssemblies.Enabled = false;
             this.lbAssemblies.Enabled = false;
         }
 
@@ -243,8 +243,8 @@ namespace Evverel
             this.lblDecryptPrivateKey.Enabled = false;
             this.tbDecryptPrivateKey.Enabled = false;
 
-            this.lblEcryptPrivateKey.Enabled = false;
-            this.tbEncryprPrivateKey.Enabled = false;
+            this.lblEncryptPrivateKey.Enabled = false;
+            this.tbEncryptPrivateKey.Enabled = false;
         }
 
         private void DisableFromFile()
@@ -263,8 +263,8 @@ namespace Evverel
             this.lblDecryptPrivateKey.Enabled = false;
             this.tbDecryptPrivateKey.Enabled = false;
 
-            this.lblEcryptPrivateKey.Enabled = false;
-            this.tbEncryprPrivateKey.Enabled = false;
+            this.lblEncryptPrivateKey.Enabled = false;
+            this.tbEncryptPrivateKey.Enabled = false;
         }
 
         private void EnablePrivateKey()
@@ -276,11 +276,11 @@ namespace Evverel
             this.lblDecryptPrivateKey.Enabled = true;
             this.tbDecryptPrivateKey.Enabled = true;
 
-            this.lblEcryptPrivateKey.Enabled = true;
-            this.tbEncryprPrivateKey.Enabled = true;
+            this.lblEncryptPrivateKey.Enabled = true;
+            this.tbEncryptPrivateKey.Enabled = true;
         }
 
-        private void DisableprivateKey()
+        private void DisablePrivateKey()
         {
             this.lblPathPrivateKey.Enabled = false;
             this.tbPrivatekeyFile.Enabled = false;
@@ -289,8 +289,8 @@ namespace Evverel
             this.lblDecryptPrivateKey.Enabled = false;
             this.tbDecryptPrivateKey.Enabled = false;
 
-            this.lblEcryptPrivateKey.Enabled = false;
-            this.tbEncryprPrivateKey.Enabled = false;
+            this.lblEncryptPrivateKey.Enabled = false;
+            this.tbEncryptPrivateKey.Enabled = false;
         }
 
         #endregion
@@ -299,7 +299,7 @@ namespace Evverel
 
         /// <summary>
         /// Switching the method unchecks one radio button and checks the other. This handler and
-        /// rbFromExisiting_CheckedChanged both run, each ending with Write.
+        /// rbFromExisting_CheckedChanged both run, each ending with Write.
         /// </summary>
         private void rbNewKey_CheckedChanged(object sender, EventArgs e)
         {
@@ -328,9 +328,9 @@ namespace Evverel
             this.Write();
         }
 
-        private void rbFromExisiting_CheckedChanged(object sender, EventArgs e)
+        private void rbFromExisting_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.rbFromExisiting.Checked)
+            if (this.rbFromExisting.Checked)
             {
                 if (this.rbFromFile.Checked)
                 {
@@ -397,7 +397,7 @@ namespace Evverel
             }
             else
             {
-                this.DisableprivateKey();
+                this.DisablePrivateKey();
             }
 
             this.Write();
@@ -418,7 +418,7 @@ namespace Evverel
             this.Write();
         }
 
-        private void tbEncryprPrivateKey_TextChanged(object sender, EventArgs e)
+        private void tbEncryptPrivateKey_TextChanged(object sender, EventArgs e)
         {
             this.Write();
         }
@@ -566,7 +566,7 @@ namespace Evverel
             this.rbFromFile = new RadioButton();
             this.flowLayoutPanel4 = new FlowLayoutPanel();
             this.flowLayoutPanel5 = new FlowLayoutPanel();
-            this.lblAssembies = new Label();
+            this.lblAssemblies = new Label();
             this.lbAssemblies = new ListBox();
             this.flowLayoutPanel6 = new FlowLayoutPanel();
             this.cbExecutable = new CheckBox();
@@ -579,12 +579,12 @@ namespace Evverel
             this.btnprivateKey = new Button();
             this.lblDecryptPrivateKey = new Label();
             this.tbDecryptPrivateKey = new TextBox();
-            this.lblEcryptPrivateKey = new Label();
-            this.tbEncryprPrivateKey = new TextBox();
+            this.lblEncryptPrivateKey = new Label();
+            this.tbEncryptPrivateKey = new TextBox();
             this.flowLayoutPanel3 = new FlowLayoutPanel();
             this.groupBox1 = new GroupBox();
             this.rbNewKey = new RadioButton();
-            this.rbFromExisiting = new RadioButton();
+            this.rbFromExisting = new RadioButton();
             this.flowLayoutPanel7 = new FlowLayoutPanel();
             this.lblEncryptPassword = new Label();
             this.tbEncryptPassword = new TextBox();
@@ -803,21 +803,21 @@ namespace Evverel
             this.flowLayoutPanel4.TabIndex = 8;
 
             // flowLayoutPanel5
-            this.flowLayoutPanel5.Controls.Add(this.lblAssembies);
+            this.flowLayoutPanel5.Controls.Add(this.lblAssemblies);
             this.flowLayoutPanel5.Controls.Add(this.lbAssemblies);
             this.flowLayoutPanel5.Location = new Point(3, 3);
             this.flowLayoutPanel5.Name = "flowLayoutPanel5";
             this.flowLayoutPanel5.Size = new Size(172, 228);
             this.flowLayoutPanel5.TabIndex = 0;
 
-            // lblAssembies
-            this.lblAssembies.AutoSize = true;
-            this.lblAssembies.Enabled = false;
-            this.lblAssembies.Location = new Point(3, 0);
-            this.lblAssembies.Name = "lblAssembies";
-            this.lblAssembies.Size = new Size(77, 13);
-            this.lblAssembies.TabIndex = 0;
-            this.lblAssembies.Text = "Assemblies list:";
+            // lblAssemblies
+            this.lblAssemblies.AutoSize = true;
+            this.lblAssemblies.Enabled = false;
+            this.lblAssemblies.Location = new Point(3, 0);
+            this.lblAssemblies.Name = "lblAssemblies";
+            this.lblAssemblies.Size = new Size(77, 13);
+            this.lblAssemblies.TabIndex = 0;
+            this.lblAssemblies.Text = "Assemblies list:";
 
             // lbAssemblies
             this.lbAssemblies.Enabled = false;
@@ -838,8 +838,8 @@ namespace Evverel
             this.flowLayoutPanel6.Controls.Add(this.btnprivateKey);
             this.flowLayoutPanel6.Controls.Add(this.lblDecryptPrivateKey);
             this.flowLayoutPanel6.Controls.Add(this.tbDecryptPrivateKey);
-            this.flowLayoutPanel6.Controls.Add(this.lblEcryptPrivateKey);
-            this.flowLayoutPanel6.Controls.Add(this.tbEncryprPrivateKey);
+            this.flowLayoutPanel6.Controls.Add(this.lblEncryptPrivateKey);
+            this.flowLayoutPanel6.Controls.Add(this.tbEncryptPrivateKey);
             this.flowLayoutPanel6.Location = new Point(181, 3);
             this.flowLayoutPanel6.Name = "flowLayoutPanel6";
             this.flowLayoutPanel6.Size = new Size(172, 228);
@@ -938,22 +938,22 @@ namespace Evverel
             this.tbDecryptPrivateKey.TabIndex = 9;
             this.tbDecryptPrivateKey.TextChanged += new EventHandler(tbDecryptPrivateKey_TextChanged);
 
-            // lblEcryptPrivateKey
-            this.lblEcryptPrivateKey.AutoSize = true;
-            this.lblEcryptPrivateKey.Enabled = false;
-            this.lblEcryptPrivateKey.Location = new Point(3, 169);
-            this.lblEcryptPrivateKey.Name = "lblEcryptPrivateKey";
-            this.lblEcryptPrivateKey.Size = new Size(122, 13);
-            this.lblEcryptPrivateKey.TabIndex = 10;
-            this.lblEcryptPrivateKey.Text = "Encryption by password:";
+            // lblEncryptPrivateKey
+            this.lblEncryptPrivateKey.AutoSize = true;
+            this.lblEncryptPrivateKey.Enabled = false;
+            this.lblEncryptPrivateKey.Location = new Point(3, 169);
+            this.lblEncryptPrivateKey.Name = "lblEncryptPrivateKey";
+            this.lblEncryptPrivateKey.Size = new Size(122, 13);
+            this.lblEncryptPrivateKey.TabIndex = 10;
+            this.lblEncryptPrivateKey.Text = "Encryption by password:";
 
-            // tbEncryprPrivateKey
-            this.tbEncryprPrivateKey.Enabled = false;
-            this.tbEncryprPrivateKey.Location = new Point(3, 185);
-            this.tbEncryprPrivateKey.Name = "tbEncryprPrivateKey";
-            this.tbEncryprPrivateKey.Size = new Size(164, 20);
-            this.tbEncryprPrivateKey.TabIndex = 11;
-            this.tbEncryprPrivateKey.TextChanged += new EventHandler(tbEncryprPrivateKey_TextChanged);
+            // tbEncryptPrivateKey
+            this.tbEncryptPrivateKey.Enabled = false;
+            this.tbEncryptPrivateKey.Location = new Point(3, 185);
+            this.tbEncryptPrivateKey.Name = "tbEncryptPrivateKey";
+            this.tbEncryptPrivateKey.Size = new Size(164, 20);
+            this.tbEncryptPrivateKey.TabIndex = 11;
+            this.tbEncryptPrivateKey.TextChanged += new EventHandler(tbEncryptPrivateKey_TextChanged);
 
             // flowLayoutPanel3
             this.flowLayoutPanel3.Controls.Add(this.groupBox1);
@@ -964,7 +964,7 @@ namespace Evverel
 
             // groupBox1
             this.groupBox1.Controls.Add(this.rbNewKey);
-            this.groupBox1.Controls.Add(this.rbFromExisiting);
+            this.groupBox1.Controls.Add(this.rbFromExisting);
             this.groupBox1.Location = new Point(3, 3);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(111, 69);
@@ -984,15 +984,15 @@ namespace Evverel
             this.rbNewKey.UseVisualStyleBackColor = true;
             this.rbNewKey.CheckedChanged += new EventHandler(rbNewKey_CheckedChanged);
 
-            // rbFromExisiting
-            this.rbFromExisiting.AutoSize = true;
-            this.rbFromExisiting.Location = new Point(5, 18);
-            this.rbFromExisiting.Name = "rbFromExisiting";
-            this.rbFromExisiting.Size = new Size(103, 17);
-            this.rbFromExisiting.TabIndex = 0;
-            this.rbFromExisiting.Text = "from existing key";
-            this.rbFromExisiting.UseVisualStyleBackColor = true;
-            this.rbFromExisiting.CheckedChanged += new EventHandler(rbFromExisiting_CheckedChanged);
+            // rbFromExisting
+            this.rbFromExisting.AutoSize = true;
+            this.rbFromExisting.Location = new Point(5, 18);
+            this.rbFromExisting.Name = "rbFromExisting";
+            this.rbFromExisting.Size = new Size(103, 17);
+            this.rbFromExisting.TabIndex = 0;
+            this.rbFromExisting.Text = "from existing key";
+            this.rbFromExisting.UseVisualStyleBackColor = true;
+            this.rbFromExisting.CheckedChanged += new EventHandler(rbFromExisting_CheckedChanged);
 
             // flowLayoutPanel7
             this.flowLayoutPanel7.Controls.Add(this.lblEncryptPassword);
@@ -1166,12 +1166,12 @@ namespace Evverel
         private FlowLayoutPanel flowLayoutPanel3;
         private GroupBox groupBox1;
         private RadioButton rbNewKey;
-        private RadioButton rbFromExisiting;
+        private RadioButton rbFromExisting;
         private GroupBox groupBox2;
         private RadioButton rbAssembly;
         private RadioButton rbFromFile;
         private FlowLayoutPanel flowLayoutPanel5;
-        private Label lblAssembies;
+        private Label lblAssemblies;
         private ListBox lbAssemblies;
         private FlowLayoutPanel flowLayoutPanel6;
         private CheckBox cbExecutable;
@@ -1184,8 +1184,8 @@ namespace Evverel
         private Button btnprivateKey;
         private Label lblDecryptPrivateKey;
         private TextBox tbDecryptPrivateKey;
-        private Label lblEcryptPrivateKey;
-        private TextBox tbEncryprPrivateKey;
+        private Label lblEncryptPrivateKey;
+        private TextBox tbEncryptPrivateKey;
         private FlowLayoutPanel flowLayoutPanel7;
         private Label lblEncryptPassword;
         private TextBox tbEncryptPassword;

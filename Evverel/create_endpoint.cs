@@ -107,7 +107,7 @@ namespace Evverel
             // Stays true when an AUTHENTICATION line was written. The next clause then starts with
             // "  ," instead of three spaces, so the list inside the parentheses gets exactly one
             // comma between items.
-            bool hascontinue = true;
+            bool hasAuthentication = true;
             // The "Windows authentication first?" box puts WINDOWS ahead of CERTIFICATE. The else
             // branch below writes them in the other order when both are used.
             if (chFirst.Checked)
@@ -139,15 +139,15 @@ namespace Evverel
                         sb.AppendLine("   AUTHENTICATION = CERTIFICATE [" + QuoteName(cbCertificate.Text) + "]");
                     }
                     else
-                        hascontinue = false;
+                        hasAuthentication = false;
                 }
             }
 
-            bool hasAppend = false;
+            bool hasEncryption = false;
             if (chEncrypt.Checked)
             {
-                hasAppend = true;
-                if (hascontinue)
+                hasEncryption = true;
+                if (hasAuthentication)
                 {
                     sb.Append("  ,");
                 }
@@ -178,8 +178,8 @@ namespace Evverel
             }
             else
             {
-                hasAppend = true;
-                if (hascontinue)
+                hasEncryption = true;
+                if (hasAuthentication)
                 {
                     sb.Append("  ,");
                 }
@@ -193,7 +193,7 @@ namespace Evverel
             // came before it.
             if (chForwarding.Checked)
             {
-                if (hascontinue || hasAppend)
+                if (hasAuthentication || hasEncryption)
                     sb.Append("  ,");
                 else
                     sb.Append("   ");
@@ -205,7 +205,7 @@ namespace Evverel
             }
             else
             {
-                if (hascontinue || hasAppend)
+                if (hasAuthentication || hasEncryption)
                     sb.AppendLine("  ,MESSAGE_FORWARDING = DISABLED");
                 else
                     sb.AppendLine("   MESSAGE_FORWARDING = DISABLED");
@@ -216,12 +216,12 @@ namespace Evverel
             tbCommand.Text = sb.ToString();
         }
 
-        void EnableListenerIP()
+        void DisableIPBox()
         {
             tbIP.Enabled = false;
         }
 
-        void DisableListenerIP()
+        void EnableIPBox()
         {
             tbIP.Enabled = true;
         }
@@ -294,7 +294,7 @@ namespace Evverel
             tbForwardSize.Enabled = false;
         }
 
-        void EnabelAuthorization()
+        void EnableAuthorization()
         {
             cbAuthorization.Enabled = true;
         }
@@ -316,7 +316,7 @@ namespace Evverel
             // The owner combo is editable only while the AUTHORIZATION clause is on. Write adds
             // that clause only when this box is checked.
             if (chAuthorization.Checked)
-                EnabelAuthorization();
+                EnableAuthorization();
             else
                 DisableAuthorization();
 
@@ -351,9 +351,9 @@ namespace Evverel
         private void cbAll_CheckedChanged(object sender, EventArgs e)
         {
             if (cbAll.Checked)
-                EnableListenerIP();
+                DisableIPBox();
             else
-                DisableListenerIP();
+                EnableIPBox();
 
             Write();
         }

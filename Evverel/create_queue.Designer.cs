@@ -34,7 +34,7 @@ namespace Evverel
 			this.tbName = new global::System.Windows.Forms.TextBox();
 			this.flpActivation = new global::System.Windows.Forms.FlowLayoutPanel();
 			this.cbActivationStatus = new global::System.Windows.Forms.CheckBox();
-			this.lblProceudre = new global::System.Windows.Forms.Label();
+			this.lblProcedure = new global::System.Windows.Forms.Label();
 			this.cbProcedureName = new global::System.Windows.Forms.ComboBox();
 			this.lblMaxQueueReaders = new global::System.Windows.Forms.Label();
 			this.tbMaxQueueReaders = new global::System.Windows.Forms.TextBox();
@@ -182,7 +182,7 @@ namespace Evverel
 			//flpActivation
 			//
 			this.flpActivation.Controls.Add(this.cbActivationStatus);
-			this.flpActivation.Controls.Add(this.lblProceudre);
+			this.flpActivation.Controls.Add(this.lblProcedure);
 			this.flpActivation.Controls.Add(this.cbProcedureName);
 			this.flpActivation.Controls.Add(this.lblMaxQueueReaders);
 			this.flpActivation.Controls.Add(this.tbMaxQueueReaders);
@@ -208,15 +208,15 @@ namespace Evverel
 			this.cbActivationStatus.UseVisualStyleBackColor = true;
 			this.cbActivationStatus.CheckedChanged += new global::System.EventHandler(this.cbActivationStatus_CheckedChanged);
 			//
-			//lblProceudre
+			//lblProcedure
 			//
-			this.lblProceudre.Anchor = global::System.Windows.Forms.AnchorStyles.Left;
-			this.lblProceudre.AutoSize = true;
-			this.lblProceudre.Location = new global::System.Drawing.Point(3, 30);
-			this.lblProceudre.Name = "lblProceudre";
-			this.lblProceudre.Size = new global::System.Drawing.Size(115, 13);
-			this.lblProceudre.TabIndex = 1;
-			this.lblProceudre.Text = "PROCEDURE NAME=";
+			this.lblProcedure.Anchor = global::System.Windows.Forms.AnchorStyles.Left;
+			this.lblProcedure.AutoSize = true;
+			this.lblProcedure.Location = new global::System.Drawing.Point(3, 30);
+			this.lblProcedure.Name = "lblProcedure";
+			this.lblProcedure.Size = new global::System.Drawing.Size(115, 13);
+			this.lblProcedure.TabIndex = 1;
+			this.lblProcedure.Text = "PROCEDURE NAME=";
 			//
 			//cbProcedureName
 			//
@@ -385,7 +385,7 @@ namespace Evverel
 		private global::System.Windows.Forms.CheckBox cbRetention;
 		private global::System.Windows.Forms.CheckBox cbActivation;
 		private global::System.Windows.Forms.CheckBox cbActivationStatus;
-		private global::System.Windows.Forms.Label lblProceudre;
+		private global::System.Windows.Forms.Label lblProcedure;
 		private global::System.Windows.Forms.ComboBox cbProcedureName;
 		private global::System.Windows.Forms.Label lblMaxQueueReaders;
 		private global::System.Windows.Forms.TextBox tbMaxQueueReaders;

@@ -162,13 +162,13 @@ namespace Tests
             {
                 F<ComboBox>(f, "cbService").SelectedIndex = 1;
                 F<ListBox>(f, "lbContractsToDrop").SelectedIndex = 0;
-                F<Button>(f, "btnRemoveInitiator").PerformClick();
+                F<Button>(f, "btnDrop").PerformClick();
                 F<ComboBox>(f, "cbService").SelectedIndex = 0;
                 F<ComboBox>(f, "cbService").SelectedIndex = 1;
                 F<ListBox>(f, "lbContractsToAdd").SelectedIndex = 0;
                 F<Button>(f, "btnAdd").PerformClick();
                 F<ListBox>(f, "lbContractsToDrop").SelectedIndex = 0;
-                F<Button>(f, "btnRemoveInitiator").PerformClick();
+                F<Button>(f, "btnDrop").PerformClick();
                 script = Script(f);
                 Ok(f);
             });
@@ -184,7 +184,7 @@ namespace Tests
             {
                 ListBox assemblies = F<ListBox>(f, "lbAssemblies");
                 Assert.Equal(2, assemblies.Items.Count);
-                F<RadioButton>(f, "rbFromExisiting").Checked = true;
+                F<RadioButton>(f, "rbFromExisting").Checked = true;
                 assemblies.SelectedIndex = 1;
                 F<TextBox>(f, "tbBackup").Text = "c:\\o'neil.cer";
                 F<TextBox>(f, "tbName").Text = "c]1";
