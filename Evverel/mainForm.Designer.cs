@@ -51,7 +51,7 @@ namespace Evverel
             this.endpointsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.usersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.conversationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.beginConverstionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.beginConversationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.receiveMessageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.endDialogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alteringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -100,7 +100,7 @@ namespace Evverel
             this.tabCertificates = new System.Windows.Forms.TabPage();
             this.dgvCertificates = new System.Windows.Forms.DataGridView();
             this.tabForwarded = new System.Windows.Forms.TabPage();
-            this.gdvForwarded = new System.Windows.Forms.DataGridView();
+            this.dgvForwarded = new System.Windows.Forms.DataGridView();
             this.tabInfrastructure = new System.Windows.Forms.TabPage();
             this.splitContainer3 = new System.Windows.Forms.SplitContainer();
             this.dgvInfServices = new System.Windows.Forms.DataGridView();
@@ -110,7 +110,7 @@ namespace Evverel
             this.dgvInfContracts = new System.Windows.Forms.DataGridView();
             this.dgvInfMessages = new System.Windows.Forms.DataGridView();
             this.tabMessageTypes = new System.Windows.Forms.TabPage();
-            this.dgvMesssageTypes = new System.Windows.Forms.DataGridView();
+            this.dgvMessageTypes = new System.Windows.Forms.DataGridView();
             this.tabContracts = new System.Windows.Forms.TabPage();
             this.dgvContracts = new System.Windows.Forms.DataGridView();
             this.tabServices = new System.Windows.Forms.TabPage();
@@ -161,7 +161,7 @@ namespace Evverel
             this.tabCertificates.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCertificates)).BeginInit();
             this.tabForwarded.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gdvForwarded)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvForwarded)).BeginInit();
             this.tabInfrastructure.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer3)).BeginInit();
             this.splitContainer3.Panel1.SuspendLayout();
@@ -180,7 +180,7 @@ namespace Evverel
             ((System.ComponentModel.ISupportInitialize)(this.dgvInfContracts)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvInfMessages)).BeginInit();
             this.tabMessageTypes.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMesssageTypes)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvMessageTypes)).BeginInit();
             this.tabContracts.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvContracts)).BeginInit();
             this.tabServices.SuspendLayout();
@@ -515,7 +515,7 @@ namespace Evverel
             // conversationToolStripMenuItem
             // 
             this.conversationToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.beginConverstionToolStripMenuItem,
+                this.beginConversationToolStripMenuItem,
                 this.receiveMessageToolStripMenuItem,
                 this.endDialogToolStripMenuItem});
             this.conversationToolStripMenuItem.Name = "conversationToolStripMenuItem";
@@ -524,12 +524,12 @@ namespace Evverel
             this.conversationToolStripMenuItem.Visible = false;
             this.conversationToolStripMenuItem.Click += new System.EventHandler(this.conversationToolStripMenuItem_Click);
             // 
-            // beginConverstionToolStripMenuItem
+            // beginConversationToolStripMenuItem
             // 
-            this.beginConverstionToolStripMenuItem.Name = "beginConverstionToolStripMenuItem";
-            this.beginConverstionToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
-            this.beginConverstionToolStripMenuItem.Text = "Begin conversation";
-            this.beginConverstionToolStripMenuItem.Click += new System.EventHandler(this.beginConverstionToolStripMenuItem_Click);
+            this.beginConversationToolStripMenuItem.Name = "beginConversationToolStripMenuItem";
+            this.beginConversationToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.beginConversationToolStripMenuItem.Text = "Begin conversation";
+            this.beginConversationToolStripMenuItem.Click += new System.EventHandler(this.beginConversationToolStripMenuItem_Click);
             // 
             // receiveMessageToolStripMenuItem
             // 
@@ -1059,7 +1059,7 @@ namespace Evverel
             // 
             // tabForwarded
             // 
-            this.tabForwarded.Controls.Add(this.gdvForwarded);
+            this.tabForwarded.Controls.Add(this.dgvForwarded);
             this.tabForwarded.Location = new System.Drawing.Point(4, 22);
             this.tabForwarded.Name = "tabForwarded";
             this.tabForwarded.Padding = new System.Windows.Forms.Padding(3);
@@ -1069,17 +1069,17 @@ namespace Evverel
             this.tabForwarded.UseVisualStyleBackColor = true;
             this.tabForwarded.Enter += new System.EventHandler(this.tabForwarded_Enter);
             // 
-            // gdvForwarded
+            // dgvForwarded
             // 
-            this.gdvForwarded.AllowUserToAddRows = false;
-            this.gdvForwarded.AllowUserToDeleteRows = false;
-            this.gdvForwarded.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.gdvForwarded.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gdvForwarded.Location = new System.Drawing.Point(3, 3);
-            this.gdvForwarded.Name = "gdvForwarded";
-            this.gdvForwarded.ReadOnly = true;
-            this.gdvForwarded.Size = new System.Drawing.Size(722, 544);
-            this.gdvForwarded.TabIndex = 0;
+            this.dgvForwarded.AllowUserToAddRows = false;
+            this.dgvForwarded.AllowUserToDeleteRows = false;
+            this.dgvForwarded.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvForwarded.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvForwarded.Location = new System.Drawing.Point(3, 3);
+            this.dgvForwarded.Name = "dgvForwarded";
+            this.dgvForwarded.ReadOnly = true;
+            this.dgvForwarded.Size = new System.Drawing.Size(722, 544);
+            this.dgvForwarded.TabIndex = 0;
             // 
             // tabInfrastructure
             // 
@@ -1202,7 +1202,7 @@ namespace Evverel
             // 
             // tabMessageTypes
             // 
-            this.tabMessageTypes.Controls.Add(this.dgvMesssageTypes);
+            this.tabMessageTypes.Controls.Add(this.dgvMessageTypes);
             this.tabMessageTypes.Location = new System.Drawing.Point(4, 22);
             this.tabMessageTypes.Name = "tabMessageTypes";
             this.tabMessageTypes.Padding = new System.Windows.Forms.Padding(3);
@@ -1212,19 +1212,19 @@ namespace Evverel
             this.tabMessageTypes.UseVisualStyleBackColor = true;
             this.tabMessageTypes.Enter += new System.EventHandler(this.tabMessageTypes_Enter);
             // 
-            // dgvMesssageTypes
+            // dgvMessageTypes
             // 
-            this.dgvMesssageTypes.AllowUserToAddRows = false;
-            this.dgvMesssageTypes.AllowUserToDeleteRows = false;
-            this.dgvMesssageTypes.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dgvMesssageTypes.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dgvMesssageTypes.Location = new System.Drawing.Point(3, 3);
-            this.dgvMesssageTypes.Name = "dgvMesssageTypes";
-            this.dgvMesssageTypes.ReadOnly = true;
-            this.dgvMesssageTypes.Size = new System.Drawing.Size(722, 544);
-            this.dgvMesssageTypes.TabIndex = 0;
-            this.dgvMesssageTypes.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvMesssageTypes_CellMouseClick);
-            this.dgvMesssageTypes.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvMesssageTypes_MouseClick);
+            this.dgvMessageTypes.AllowUserToAddRows = false;
+            this.dgvMessageTypes.AllowUserToDeleteRows = false;
+            this.dgvMessageTypes.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvMessageTypes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvMessageTypes.Location = new System.Drawing.Point(3, 3);
+            this.dgvMessageTypes.Name = "dgvMessageTypes";
+            this.dgvMessageTypes.ReadOnly = true;
+            this.dgvMessageTypes.Size = new System.Drawing.Size(722, 544);
+            this.dgvMessageTypes.TabIndex = 0;
+            this.dgvMessageTypes.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvMessageTypes_CellMouseClick);
+            this.dgvMessageTypes.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvMessageTypes_MouseClick);
             // 
             // tabContracts
             // 
@@ -1449,7 +1449,7 @@ namespace Evverel
             this.tabCertificates.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvCertificates)).EndInit();
             this.tabForwarded.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gdvForwarded)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvForwarded)).EndInit();
             this.tabInfrastructure.ResumeLayout(false);
             this.splitContainer3.Panel1.ResumeLayout(false);
             this.splitContainer3.Panel2.ResumeLayout(false);
@@ -1468,7 +1468,7 @@ namespace Evverel
             ((System.ComponentModel.ISupportInitialize)(this.dgvInfContracts)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvInfMessages)).EndInit();
             this.tabMessageTypes.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMesssageTypes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvMessageTypes)).EndInit();
             this.tabContracts.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvContracts)).EndInit();
             this.tabServices.ResumeLayout(false);

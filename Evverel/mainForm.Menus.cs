@@ -98,10 +98,10 @@ namespace Evverel
                 da.SelectCommand.Connection = connection;
                 DataSet ds = new DataSet();
                 da.Fill(ds);
-                dgvMesssageTypes.DataSource = ds.Tables[0];
+                dgvMessageTypes.DataSource = ds.Tables[0];
                 // The id column is queried but hidden. Columns are generated when DataSource is
                 // set, so this line must come after the binding.
-                dgvMesssageTypes.Columns["xml_collection_id"].Visible = false;
+                dgvMessageTypes.Columns["xml_collection_id"].Visible = false;
             }
             catch (Exception ex)
             {
@@ -171,7 +171,7 @@ namespace Evverel
         {
         }
 
-        private void dgvMesssageTypes_MouseClick(object sender, MouseEventArgs e)
+        private void dgvMessageTypes_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
@@ -179,18 +179,18 @@ namespace Evverel
             }
         }
 
-        private void dgvMesssageTypes_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvMessageTypes_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             // Clicks on the first column and on the header row (RowIndex -1) are ignored.
             if (e.ColumnIndex > 0 && e.RowIndex >= 0)
             {
                 // The column name is remembered so the right-click handler can decide whether to
                 // show the XML menu. It keeps the last qualifying cell clicked.
-                messageTypeColumnName = dgvMesssageTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
-                if (dgvMesssageTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name == "XML schema collection")
+                messageTypeColumnName = dgvMessageTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
+                if (dgvMessageTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name == "XML schema collection")
                 {
-                    schema_principal = dgvMesssageTypes.Rows[e.RowIndex].Cells["principal"].Value;
-                    schema_collection = dgvMesssageTypes.Rows[e.RowIndex].Cells["XML schema collection"].Value;
+                    schema_principal = dgvMessageTypes.Rows[e.RowIndex].Cells["principal"].Value;
+                    schema_collection = dgvMessageTypes.Rows[e.RowIndex].Cells["XML schema collection"].Value;
                     // A row without a schema collection holds DBNull, whose ToString is empty, so
                     // no lookup is made.
                     if (schema_collection.ToString() != string.Empty)
@@ -223,7 +223,7 @@ namespace Evverel
         {
         }
 
-        private void beginConverstionToolStripMenuItem_Click(object sender, EventArgs e)
+        private void beginConversationToolStripMenuItem_Click(object sender, EventArgs e)
         {
         }
 
@@ -336,7 +336,7 @@ namespace Evverel
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                if (guid_column == "GUID") cmsGuid.Show(Control.MousePosition);
+                if (brokerColumnName == "GUID") cmsGuid.Show(Control.MousePosition);
             }
         }
 
@@ -353,7 +353,7 @@ namespace Evverel
             // qualifying click for the right-click handler.
             if (e.ColumnIndex > 0 && e.RowIndex >= 0)
             {
-                guid_column = dgvBrokers.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
+                brokerColumnName = dgvBrokers.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
                 if (dgvBrokers.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name == "GUID")
                 {
                     broker_guid = dgvBrokers.Rows[e.RowIndex].Cells["GUID"].Value.ToString();
@@ -551,7 +551,7 @@ namespace Evverel
                 current_database = dgvBrokers.Rows[0].Cells[0].Value.ToString();
                 current_service_broker_guid = dgvBrokers.Rows[0].Cells[1].Value.ToString();
                 showMenu();
-                this.Text = "Service broken... [" + current_database + "]";
+                this.Text = AppName + " [" + current_database + "]";
             }
         }
 

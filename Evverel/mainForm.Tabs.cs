@@ -45,11 +45,11 @@ namespace Evverel
 
                 dgvActivatedTasks.DataSource = ds1.Tables[0];
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
                 // Errors are shown and swallowed, so the grid keeps its previous contents when a
                 // load fails.
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -83,9 +83,9 @@ namespace Evverel
 
                 dgvRoutes.DataSource = ds1.Tables[0];
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -118,9 +118,9 @@ namespace Evverel
                 // hidden from view. Removing it would break dgvInfServices_RowEnter.
                 dgvInfServices.Columns["service_id"].Visible = false;
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -159,9 +159,9 @@ namespace Evverel
 
                 dgvInfQueues.DataSource = ds1.Tables[0];
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -204,9 +204,9 @@ namespace Evverel
                     InfrastructureMessageTypes(0);
                 }
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -219,9 +219,9 @@ namespace Evverel
         {
             // service_id comes from a hidden column and is inserted into the SQL text through
             // ToString, so it must be the numeric id returned by the services query.
-            object sevice_id = dgvInfServices.Rows[e.RowIndex].Cells["service_id"].Value;
-            InfrastructureQueues(sevice_id);
-            InfrastructureContracts(sevice_id);
+            object service_id = dgvInfServices.Rows[e.RowIndex].Cells["service_id"].Value;
+            InfrastructureQueues(service_id);
+            InfrastructureContracts(service_id);
         }
 
         private void dgvInfQueues_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -266,9 +266,9 @@ namespace Evverel
                 // comes from the subquery column.
                 dgvInfMessages.Columns["xml_collection_id"].Visible = false;
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -325,9 +325,9 @@ namespace Evverel
                     return string.Empty;
                 }
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
                 return string.Empty;
             }
         }
@@ -377,8 +377,8 @@ namespace Evverel
             if (e.Button == MouseButtons.Right)
             {
                 // The menu appears only when the last left-click landed in the schema collection
-                // column, because intrastructureColumnName is set by CellMouseClick.
-                if (intrastructureColumnName == "XML schema collection") cmsXml.Show(Control.MousePosition);
+                // column, because infrastructureColumnName is set by CellMouseClick.
+                if (infrastructureColumnName == "XML schema collection") cmsXml.Show(Control.MousePosition);
             }
         }
 
@@ -388,7 +388,7 @@ namespace Evverel
             // which leaves the previously stored column name in place.
             if (e.ColumnIndex > 0 && e.RowIndex >= 0)
             {
-                intrastructureColumnName = dgvInfMessages.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
+                infrastructureColumnName = dgvInfMessages.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name;
 
                 if (dgvInfMessages.Rows[e.RowIndex].Cells[e.ColumnIndex].OwningColumn.Name == "XML schema collection")
                 {
@@ -447,9 +447,9 @@ namespace Evverel
                 // INNER JOIN to sys.schemas must keep a schema for every row.
                 dgvServiceQueues.Columns["object_id"].Visible = false;
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -497,9 +497,9 @@ namespace Evverel
 
                 dgvServiceQueuesContent.DataSource = ds1.Tables[0];
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         private void dgvServiceQueuesContent_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -632,9 +632,9 @@ namespace Evverel
 
                     dgvConversations.DataSource = ds.Tables[0];
                 }
-                catch (Exception result)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(result.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -672,9 +672,9 @@ namespace Evverel
 
                 dgvCertificates.DataSource = ds1.Tables[0];
             }
-            catch (Exception result)
+            catch (Exception ex)
             {
-                MessageBox.Show(result.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -713,7 +713,7 @@ namespace Evverel
                 ds1 = new DataSet();
                 sda1.Fill(ds1);
 
-                gdvForwarded.DataSource = ds1.Tables[0];
+                dgvForwarded.DataSource = ds1.Tables[0];
             }
             catch
             {
@@ -749,11 +749,11 @@ namespace Evverel
                     ds1 = new DataSet();
                     sda1.Fill(ds1);
 
-                    gdvForwarded.DataSource = ds1.Tables[0];
+                    dgvForwarded.DataSource = ds1.Tables[0];
                 }
-                catch (Exception result)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(result.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -767,9 +767,8 @@ namespace Evverel
             // tabConverstions_Enter). A tab without a matching private instance method is silently
             // not refreshed.
             String methodName = currentTab.Name + "_Enter";
-            Type thisType = this.GetType();
 
-            System.Reflection.MethodInfo theMethod = thisType.GetMethod(methodName,
+            System.Reflection.MethodInfo theMethod = this.GetType().GetMethod(methodName,
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
             // The selected tab is passed as the sender, as it would be when the tab's Enter event

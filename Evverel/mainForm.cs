@@ -28,7 +28,7 @@ namespace Evverel
         private TableLayoutPanel tableLayoutPanel1;
         private Button btnLogin;
         private const string ServersElement = "myServers";
-        private const string Server = "oneServer";
+        private const string ServerElement = "oneServer";
         public const string sep = "@#$%^&!*";
         private NotifyIcon niServiceBroken;
         private ComboBox cbLoginType;
@@ -95,7 +95,7 @@ namespace Evverel
         private ToolStripMenuItem createEndpointToolStripMenuItem;
         private ToolStripMenuItem endpointsToolStripMenuItem;
         private ToolStripMenuItem createMasterKeyToolStripMenuItem;
-        private ToolStripMenuItem beginConverstionToolStripMenuItem;
+        private ToolStripMenuItem beginConversationToolStripMenuItem;
         private ToolStripMenuItem receiveMessageToolStripMenuItem;
         private ToolStripMenuItem endDialogToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
@@ -151,14 +151,14 @@ namespace Evverel
         private TabPage tabCertificates;
         private DataGridView dgvCertificates;
         private TabPage tabForwarded;
-        private DataGridView gdvForwarded;
+        private DataGridView dgvForwarded;
         private TabPage tabInfrastructure;
         private DataGridView dgvInfMessages;
         private DataGridView dgvInfContracts;
         private DataGridView dgvInfServices;
         private DataGridView dgvInfQueues;
         private TabPage tabMessageTypes;
-        private DataGridView dgvMesssageTypes;
+        private DataGridView dgvMessageTypes;
         private TabPage tabContracts;
         private DataGridView dgvContracts;
         private TabPage tabServices;
@@ -181,13 +181,13 @@ namespace Evverel
 
         private IContainer components = null;
 
-        private string guid_column, broker_guid;
+        private string brokerColumnName, broker_guid;
 
         #region temporary fields
 
         private object schema_principal, schema_collection;
         private string xmlSchema;
-        private string intrastructureColumnName;
+        private string infrastructureColumnName;
         private string validation;
         private string messageColumn;
         private string message_body;
@@ -275,9 +275,7 @@ namespace Evverel
             }
             else
             {
-                string[] files = Directory.GetFiles(tempPath, "*.*");
-
-                foreach (var file in files)
+                foreach (var file in Directory.GetFiles(tempPath, "*.*"))
                 {
                     File.Delete(file);
                 }
@@ -309,7 +307,7 @@ namespace Evverel
             {
                 foreach (XmlNode node in docNodeList[0].ChildNodes)
                 {
-                    cbServer.Items.Add(node.Attributes[0].Value.ToString());
+                    cbServer.Items.Add(node.Attributes[0].Value);
                 }
             }
         }
@@ -348,13 +346,13 @@ namespace Evverel
                         {
                             if (((string)cbLoginType.SelectedItem).ToLower() == windows_authentication)
                             {
-                                attribute.Value = string.Format(connection_string_windows, (string)cbServer.SelectedItem);
+                                attribute.Value = string.Format(connection_string_windows, cbServer.SelectedItem);
                             }
                             else
                             {
                                 // Under SQL authentication the password is written into the
                                 // configuration file as part of the connection string.
-                                attribute.Value = string.Format(connection_string_sql, (string)cbServer.SelectedItem, tbUser.Text, tbPassword.Text);
+                                attribute.Value = string.Format(connection_string_sql, cbServer.SelectedItem, tbUser.Text, tbPassword.Text);
                             }
                         }
                     }
@@ -421,38 +419,38 @@ namespace Evverel
                     // above.
                     if (!server_found)
                     {
-                        XmlNode serversElement = doc.CreateNode(XmlNodeType.Element, Server, null);
-                        XmlAttribute att_serveraddress = doc.CreateAttribute("name");
-                        att_serveraddress.Value = cbServer.Text;
-                        serversElement.Attributes.Append(att_serveraddress);
+                        XmlNode serverElement = doc.CreateNode(XmlNodeType.Element, ServerElement, null);
+                        XmlAttribute newAttribute = doc.CreateAttribute("name");
+                        newAttribute.Value = cbServer.Text;
+                        serverElement.Attributes.Append(newAttribute);
 
-                        att_serveraddress = doc.CreateAttribute("login");
-                        att_serveraddress.Value = tbUser.Text;
-                        serversElement.Attributes.Append(att_serveraddress);
+                        newAttribute = doc.CreateAttribute("login");
+                        newAttribute.Value = tbUser.Text;
+                        serverElement.Attributes.Append(newAttribute);
 
-                        att_serveraddress = doc.CreateAttribute("authentication");
-                        att_serveraddress.Value = cbLoginType.Text;
-                        serversElement.Attributes.Append(att_serveraddress);
+                        newAttribute = doc.CreateAttribute("authentication");
+                        newAttribute.Value = cbLoginType.Text;
+                        serverElement.Attributes.Append(newAttribute);
 
-                        docNodeList[0].AppendChild(serversElement);
+                        docNodeList[0].AppendChild(serverElement);
                     }
                 }
                 else
                 {
-                    XmlNode serversElement = doc.CreateNode(XmlNodeType.Element, Server, null);
-                    XmlAttribute att_serveraddress = doc.CreateAttribute("name");
-                    att_serveraddress.Value = cbServer.Text;
-                    serversElement.Attributes.Append(att_serveraddress);
+                    XmlNode serverElement = doc.CreateNode(XmlNodeType.Element, ServerElement, null);
+                    XmlAttribute newAttribute = doc.CreateAttribute("name");
+                    newAttribute.Value = cbServer.Text;
+                    serverElement.Attributes.Append(newAttribute);
 
-                    att_serveraddress = doc.CreateAttribute("login");
-                    att_serveraddress.Value = tbUser.Text;
-                    serversElement.Attributes.Append(att_serveraddress);
+                    newAttribute = doc.CreateAttribute("login");
+                    newAttribute.Value = tbUser.Text;
+                    serverElement.Attributes.Append(newAttribute);
 
-                    att_serveraddress = doc.CreateAttribute("authentication");
-                    att_serveraddress.Value = cbLoginType.Text;
-                    serversElement.Attributes.Append(att_serveraddress);
+                    newAttribute = doc.CreateAttribute("authentication");
+                    newAttribute.Value = cbLoginType.Text;
+                    serverElement.Attributes.Append(newAttribute);
 
-                    docNodeList[0].AppendChild(serversElement);
+                    docNodeList[0].AppendChild(serverElement);
                 }
             }
 

@@ -177,7 +177,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
             Select("Evverel");
             foreach (string pair in new[] { "tabTransmission dgvTransmission", "tabQueues dgvServiceQueues", "tabConverstions dgvConversations",
                 "tabConnections dgvConnections", "tabEndpoints dgvEndpoints", "tabQueueMonitors dgvQueueMonitors", "tabActivatedTasks dgvActivatedTasks",
-                "tabRoutes dgvRoutes", "tabCertificates dgvCertificates", "tabForwarded gdvForwarded", "tabMessageTypes dgvMesssageTypes",
+                "tabRoutes dgvRoutes", "tabCertificates dgvCertificates", "tabForwarded dgvForwarded", "tabMessageTypes dgvMessageTypes",
                 "tabContracts dgvContracts", "tabServices dgvServices", "tabRemote dgvRemote" })
             {
                 string[] tab = pair.Split(' ');
@@ -207,8 +207,8 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         {
             Select("Evverel");
             Call("tabMessageTypes_Enter");
-            int column = Get<DataGridView>("dgvMesssageTypes").Columns["XML schema collection"].Index;
-            Call("dgvMesssageTypes_CellMouseClick", new DataGridViewCellMouseEventArgs(column, Row("dgvMesssageTypes", "Name", "//evv/Request"), 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            int column = Get<DataGridView>("dgvMessageTypes").Columns["XML schema collection"].Index;
+            Call("dgvMessageTypes_CellMouseClick", new DataGridViewCellMouseEventArgs(column, Row("dgvMessageTypes", "Name", "//evv/Request"), 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Call("showXMLSchemaToolStripMenuItem_Click");
             string file = Directory.GetFiles(mainForm.tempPath, "*.xml").Single();
             Assert.Contains("<xsd:element name=\"req\"", File.ReadAllText(file));
