@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The stand-alone window (jobs 1-7) through mainForm's own handlers, against the SQL Server
+    /// The stand-alone window through mainForm's own handlers, against the SQL Server
     /// stand-in; each test seeds database Evverel afresh through psql.
     /// </summary>
     public class MainFormTests : IDisposable
@@ -135,7 +135,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job1_LoginRemembersServerAndItsLogin()
+        public void LoginRemembersServerAndItsLogin()
         {
             Assert.Null(Login());
             Assert.Null(Login());
@@ -160,7 +160,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job2_BrokersTabSelectsDatabaseAndCopiesGuid()
+        public void BrokersTabSelectsDatabaseAndCopiesGuid()
         {
             int row = Select("Evverel");
             Assert.Equal("Service broken... [Evverel]", form.Text);
@@ -172,7 +172,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job3_EachTabQueriesItsView()
+        public void EachTabQueriesItsView()
         {
             Select("Evverel");
             foreach (string pair in new[] { "tabTransmission dgvTransmission", "tabQueues dgvServiceQueues", "tabConverstions dgvConversations",
@@ -191,7 +191,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job4_InfrastructureFollowsServiceAndContract()
+        public void InfrastructureFollowsServiceAndContract()
         {
             Select("Evverel");
             Call("tabInfrastructure_Enter");
@@ -203,7 +203,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job5_ShowXmlWritesTheFileAndOpensTheBrowser()
+        public void ShowXmlWritesTheFileAndOpensTheBrowser()
         {
             Select("Evverel");
             Call("tabMessageTypes_Enter");
@@ -216,7 +216,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job6_AutomaticRefreshAtTheChosenInterval()
+        public void AutomaticRefreshAtTheChosenInterval()
         {
             Select("Evverel");
             Modal(() => Call("refreshIntervalToolStripMenuItem_Click"), dialog =>
@@ -237,7 +237,7 @@ insert into dm_broker_forwarded_messages (conversation_id, is_initiator, to_serv
         }
 
         [Fact]
-        public void Job7_HideAndShowLoginPanelAndTrayIcon()
+        public void HideAndShowLoginPanelAndTrayIcon()
         {
             Select("Evverel");
             var split = Get<SplitContainer>("scMain");
